@@ -178,7 +178,6 @@ namespace DataBoy
             this.exportSchemaToolStripMenuItem.Name = "exportSchemaToolStripMenuItem";
             this.exportSchemaToolStripMenuItem.Size = new System.Drawing.Size(161, 22);
             this.exportSchemaToolStripMenuItem.Text = "Export Schema ...";
-            this.exportSchemaToolStripMenuItem.Visible = false;
             this.exportSchemaToolStripMenuItem.Click += new System.EventHandler(this.exportSchemaToolStripMenuItem_Click);
             // 
             // propertiesToolStripMenuItem

@@ -12,6 +12,7 @@ using DataBoy.Common;
 using DataBoy.SqlCe;
 using DataBoy.SqlServer;
 using DataBoy.Oracle;
+using DataBoy.OutputFormat;
 
 namespace DataBoy
 {        
@@ -316,9 +317,46 @@ namespace DataBoy
             ExportSchema(node);
         }
 
+        /// <summary>
+        /// Writes the connection node's schema to a file; the save dialog's filter chooses the
+        /// format. Other nodes are ignored.
+        /// </summary>
         private void ExportSchema(TreeNode node)
         {
-           
+            if (node == null) return;
+
+            DatabaseNodeInfo dbNodeInfo = node.Tag as DatabaseNodeInfo;
+            if (dbNodeInfo == null) return;
+
+            using (SaveFileDialog dlg = new SaveFileDialog())
+            {
+                dlg.Filter = "XML (*.xml)|*.xml|Word 2003 XML (*.xml)|*.xml|Excel 2003 XML (*.xml)|*.xml";
+                dlg.FileName = dbNodeInfo.ConnectionInfo.Name + ".xml";
+                if (dlg.ShowDialog() != DialogResult.OK) return;
+
+                DataBoy.OutputFormat.OutputFormat format;
+                if (dlg.FilterIndex == 2)
+                {
+                    format = new WordMLOutputFormat(dbNodeInfo.Schema, dlg.FileName);
+                }
+                else if (dlg.FilterIndex == 3)
+                {
+                    format = new SpreadSheetMLOutputFormat(dbNodeInfo.Schema, dlg.FileName);
+                }
+                else
+                {
+                    format = new XmlOutputFormat(dbNodeInfo.Schema, dlg.FileName);
+                }
+
+                try
+                {
+                    format.Generate();
+                }
+                catch (Exception ex)
+                {
+                    MessageBox.Show("Exception : " + ex.Message);
+                }
+            }
         }
 
         /// <summary>

@@ -251,7 +251,7 @@ namespace DataBoy.Oracle
                 {
                     fieldLength = 0;
                 }
-                column = table.AddColumn(dtRowColumn["column_name"].ToString(), fieldType, fieldLength, "");
+                column = table.AddColumn(dtRowColumn["column_name"].ToString(), fieldType, fieldLength, "", false);
                 // Nullability is true only for "Y", case-insensitive; any other value, including
                 // null, counts as not nullable.
                 column.IsNullable = String.Compare(dtRowColumn["nullable"].ToString(), "Y", true) == 0;

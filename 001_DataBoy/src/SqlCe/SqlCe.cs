@@ -1,3 +1,5 @@
+using System;
+using System.Runtime.Serialization;
 using System.Windows.Forms;
 
 using DataBoy.Common;
@@ -18,6 +20,38 @@ namespace DataBoy.SqlCe
         public SqlCe35ConnectionInfoProvider()
             : base(SqlCeVersion.SqlCe35)
         { }
+    }
+
+    [Serializable]
+    [ConnectionInfoProvider(typeof(SqlCe31ConnectionInfoProvider))]
+    public class SqlCe31ConnectionInfo : SqlCeConnectionInfo
+    {
+        public SqlCe31ConnectionInfo()
+        { }
+
+        protected SqlCe31ConnectionInfo(SerializationInfo info, StreamingContext context)
+            : base(info, context)
+        { }
+
+        public override string DataProviderFactoryName { get { return "System.Data.SqlServerCe"; } }
+
+        protected override string DataProviderFactoryAssemblyQualifiedName { get { return "System.Data.SqlServerCe.SqlCeProviderFactory, System.Data.SqlServerCe, Version=3.0.3600.0, Culture=neutral, PublicKeyToken=89845dcd8080cc91"; } }
+    }
+
+    [Serializable]
+    [ConnectionInfoProvider(typeof(SqlCe35ConnectionInfoProvider))]
+    public class SqlCe35ConnectionInfo : SqlCeConnectionInfo
+    {
+        public SqlCe35ConnectionInfo()
+        { }
+
+        protected SqlCe35ConnectionInfo(SerializationInfo info, StreamingContext context)
+            : base(info, context)
+        { }
+
+        public override string DataProviderFactoryName { get { return "System.Data.SqlServerCe.3.5"; } }
+
+        protected override string DataProviderFactoryAssemblyQualifiedName { get { return "System.Data.SqlServerCe.SqlCeProviderFactory, System.Data.SqlServerCe, Version=3.5.1.0, Culture=neutral, PublicKeyToken=89845dcd8080cc91"; } }
     }
 
     /// <summary>

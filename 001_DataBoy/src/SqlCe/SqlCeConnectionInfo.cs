@@ -59,6 +59,31 @@ namespace DataBoy.SqlCe
             return connString;
         }
 
+        /// <summary>
+        /// The assembly-qualified name of the SqlCeProviderFactory of this version.
+        /// </summary>
+        protected abstract string DataProviderFactoryAssemblyQualifiedName { get; }
+
+        /// <summary>
+        /// Returns null when the compact provider cannot be loaded.
+        /// </summary>
+        public override System.Data.Common.DbProviderFactory GetDataProviderFactory()
+        {
+            try
+            {
+                Type t = Type.GetType(DataProviderFactoryAssemblyQualifiedName);
+                if (t == null)
+                {
+                    return null;
+                }
+                return GetDataProviderFactoryInstance(t);
+            }
+            catch (Exception)
+            {
+                return null;
+            }
+        }
+
         protected override void Serialize(SerializationInfo info, StreamingContext context)
         {
             base.Serialize(info, context);

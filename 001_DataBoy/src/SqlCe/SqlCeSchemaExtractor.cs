@@ -176,7 +176,7 @@ namespace DataBoy.SqlCe
                 {
                     size = 0;
                 }
-                Column column = table.AddColumn(columnRow["column_name"].ToString(), type, size, "");
+                Column column = table.AddColumn(columnRow["column_name"].ToString(), type, size, "", false);
                 // The comparison ignores case, so "YES" and "yes" both mark the column nullable.
                 column.IsNullable = String.Compare(columnRow["is_nullable"].ToString(), "yes", true) == 0;
             }

@@ -257,7 +257,7 @@ namespace DataBoy.SqlServer
                 }
 
                 // The default value is always passed as an empty string.
-                Column column = table.AddColumn(columnRow["column_name"].ToString(), dataType, size, "");
+                Column column = table.AddColumn(columnRow["column_name"].ToString(), dataType, size, "", false);
                 // Only "yes", in any letter case, marks the column nullable. Any other value,
                 // including DBNull, means not nullable.
                 column.IsNullable = string.Compare(columnRow["is_nullable"].ToString(), "yes", true) == 0;

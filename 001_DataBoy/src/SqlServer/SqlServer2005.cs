@@ -240,7 +240,8 @@ namespace DataBoy.SqlServer
                 Column column = table.AddColumn(rowColumn["column_name"].ToString(),
                                  type,
                                  size,
-                                 ""
+                                 "",
+                                 false
                                  );
 
                 // Nullable only when is_nullable reads "yes" in any case. For example, "YES" gives

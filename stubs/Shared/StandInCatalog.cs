@@ -1,0 +1,95 @@
+// Stand-in code, not a database host: shared by the stand-ins for SQL Server, SQL Server Compact and
+// Oracle. Each database is one SQLite file, opened through Mono.Data.Sqlite; the host's catalog is
+// answered by temporary views over SQLite's own catalog, read when a query runs.
+using System;
+using System.IO;
+using System.Text.RegularExpressions;
+using Mono.Data.Sqlite;
+
+namespace DataBoy.StandIn
+{
+    internal static class StandInCatalog
+    {
+        /// <summary>
+        /// The environment variable naming the folder that holds the databases, one NAME.db file
+        /// each. Without it, the current folder.
+        /// </summary>
+        public const string FolderVariable = "DATABOY_STANDIN_DATA";
+
+        /// <summary>
+        /// Views over SQLite's catalog that the hosts' catalogs are built on. A rowid table's
+        /// INTEGER PRIMARY KEY has no index of its own, so it is listed as the clustered index
+        /// PK_table with index id 1.
+        /// </summary>
+        private const string CommonViews = @"
+create temp view stub_objects as
+    select rowid as id, name, type from main.sqlite_master
+    where type in ('table', 'view') and name not like 'sqlite\_%' escape '\';
+create temp view stub_columns as
+    select o.id, o.name as table_name, o.type as object_type, p.cid + 1 as position, p.name as column_name,
+        lower(trim(case when instr(p.type, '(') > 0 then substr(p.type, 1, instr(p.type, '(') - 1) else p.type end)) as data_type,
+        case when instr(p.type, '(') > 0 then cast(substr(p.type, instr(p.type, '(') + 1) as integer) end as size,
+        p.""notnull"" or p.pk > 0 as not_null
+    from stub_objects o, pragma_table_info(o.name) p;
+create temp view stub_indexes as
+    select o.id, o.name as table_name, l.seq + 2 as index_id, l.name as index_name,
+        l.origin = 'pk' as is_primary, l.""unique"" as is_unique, 0 as is_clustered
+    from stub_objects o, pragma_index_list(o.name) l where o.type = 'table'
+    union all
+    select o.id, o.name, 1, 'PK_' || o.name, 1, 1, 1 from stub_objects o
+    where o.type = 'table' and exists (select * from pragma_table_info(o.name) where pk > 0)
+        and not exists (select * from pragma_index_list(o.name) where origin = 'pk');
+create temp view stub_index_columns as
+    select i.id, i.table_name, i.index_id, i.index_name, c.seqno + 1 as position, c.cid + 1 as column_id, c.name as column_name
+    from stub_indexes i, pragma_index_info(i.index_name) c where i.index_id > 1
+    union all
+    select o.id, o.name, 1, 'PK_' || o.name, p.pk, p.cid + 1, p.name
+    from stub_objects o, pragma_table_info(o.name) p
+    where o.type = 'table' and p.pk > 0 and not exists (select * from pragma_index_list(o.name) where origin = 'pk');
+";
+
+        public static string PathOf(string database)
+        {
+            return Path.Combine(Environment.GetEnvironmentVariable(FolderVariable) ?? ".", database + ".db");
+        }
+
+        /// <summary>
+        /// Opens an existing database file, never creating one, and adds the catalog views.
+        /// </summary>
+        public static SqliteConnection Open(string path, string hostViews)
+        {
+            SqliteConnectionStringBuilder builder = new SqliteConnectionStringBuilder();
+            builder.DataSource = path;
+            builder.FailIfMissing = true;
+            SqliteConnection connection = new SqliteConnection(builder.ToString());
+            connection.Open();
+            try
+            {
+                using (SqliteCommand command = connection.CreateCommand())
+                {
+                    command.CommandText = CommonViews + hostViews;
+                    command.ExecuteNonQuery();
+                }
+            }
+            catch
+            {
+                connection.Dispose();
+                throw;
+            }
+            return connection;
+        }
+
+        /// <summary>
+        /// SQLite has no schemas, so a catalog name such as information_schema.tables is read from
+        /// the view information_schema_tables.
+        /// </summary>
+        public static string Rewrite(string sql, string schemas)
+        {
+            if (schemas == null)
+            {
+                return sql;
+            }
+            return Regex.Replace(sql, @"\b(" + schemas + @")\.", "$1_", RegexOptions.IgnoreCase);
+        }
+    }
+}
