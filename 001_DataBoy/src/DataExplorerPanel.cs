@@ -65,7 +65,8 @@ namespace DataBoy
             // KeyNotFoundException when there is none.
             TreeNode connectionNode = this._connInfoTreeNodeMapping[connInfo];
 
-            this.tvDatabases.Nodes.Remove(connectionNode);
+            // The node sits under the root node, not in the tree's own collection.
+            connectionNode.Remove();
 
             this._connInfoTreeNodeMapping.Remove(connInfo);
             

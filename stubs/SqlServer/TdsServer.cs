@@ -311,7 +311,7 @@ create temp view sys_columns as select id as object_id, position as column_id, c
             catch (SqliteException e)
             {
                 reply = new TokenWriter();
-                reply.Error(50000, 16, e.Message);
+                reply.Error(50000, 16, e.Message.Substring(e.Message.LastIndexOf('\n') + 1));
                 reply.Done(DoneError, 0);
             }
             return reply.ToArray();
