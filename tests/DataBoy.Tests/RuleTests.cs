@@ -1,0 +1,100 @@
+using System;
+using System.Linq;
+using System.Windows.Forms;
+using DataBoy.Common;
+using DataBoy.Oracle;
+using DataBoy.SqlCe;
+using Xunit;
+
+namespace DataBoy.Tests
+{
+    /// <summary>
+    /// The rules the jobs rest on: statement splitting, provider lookup and the schema tree.
+    /// </summary>
+    public class RuleTests
+    {
+        [Fact]
+        public void ParserSkipsCommentsJoinsLinesAndKnowsUse()
+        {
+            string text = string.Join(Environment.NewLine, new[] {
+                "-- a comment", "/* a block", "   comment */", "select a", "  from t;", "USE Other;", "update t set a = 1", "" });
+            SqlStatement[] statements = SqlParser.ParseTextToSql(text).ToArray();
+            Assert.Equal(new[] { "select a from t", "USE Other", "update t set a = 1" }, statements.Select(s => s.SqlString).ToArray());
+            Assert.Equal(new[] { SqlStatementType.Query, SqlStatementType.UseDatabase, SqlStatementType.DataManipulation }, statements.Select(s => s.SqlType).ToArray());
+        }
+
+        [Fact]
+        public void ManagerCreatesTheAttributesProviderOnce()
+        {
+            ConnectionInfoManager manager = new ConnectionInfoManager();
+            IConnectionInfoProvider provider = manager.GetProvider(typeof(SqlCe31ConnectionInfo));
+            Assert.IsType<SqlCe31ConnectionInfoProvider>(provider);
+            Assert.Same(provider, manager.GetProvider(typeof(SqlCe31ConnectionInfo)));
+            Assert.IsType<OracleConnectionInfoProvider>(manager.GetProvider(typeof(OracleConnectionInfo)));
+            Assert.Null(manager.GetProvider(typeof(EmptyConnectionInfo)));
+        }
+
+        [Fact]
+        public void RefreshRebuildsOnlyTheChosenParts()
+        {
+            DatabaseSchema schema = new DatabaseSchema();
+            Table table = schema.AddTable("T");
+            table.AddColumn("Id", "int", 0, "", false).IsPrimary = true;
+            table.AddColumn("Name", "text", 0, "", false);
+            schema.AddView("V");
+            TreeNode dbNode = new TreeNode("db");
+            DbSchemaUIGenerator generator = new DbSchemaUIGenerator();
+            generator.RefreshSchemaUI(dbNode, schema, true, true, true);
+
+            schema.Tables.Clear();
+            schema.AddTable("U");
+            schema.Views.Clear();
+            generator.RefreshSchemaUI(dbNode, schema, true, false, false);
+
+            Assert.Equal(new[] { "nodeTables", "nodeStoredProcs", "nodeViews" }, dbNode.Nodes.Cast<TreeNode>().Select(n => n.Name).ToArray());
+            Assert.Equal("U", dbNode.Nodes["nodeTables"].Nodes.Cast<TreeNode>().Single().Text);
+            Assert.Equal("V", dbNode.Nodes["nodeViews"].Nodes[0].Tag is DataBoy.Common.View ? dbNode.Nodes["nodeViews"].Nodes[0].Text : null);
+
+            generator.RefreshSchemaUI(dbNode, new DatabaseSchema { }, false, false, true);
+            Assert.Empty(dbNode.Nodes["nodeViews"].Nodes);
+        }
+
+        [Fact]
+        public void PrimaryKeyColumnsGetTheKeyIcon()
+        {
+            DatabaseSchema schema = new DatabaseSchema();
+            Table table = schema.AddTable("T");
+            Column id = table.AddColumn("Id", "int", 0, "", false);
+            id.IsPrimary = true;
+            table.AddColumn("Name", "text", 0, "", false);
+            TreeNode dbNode = new DbSchemaUIGenerator().RefreshSchemaUI(new TreeNode("db"), schema, true, true, true);
+            TreeNode[] columns = dbNode.Nodes["nodeTables"].Nodes[0].Nodes["nodeColumns"].Nodes.Cast<TreeNode>().ToArray();
+            Assert.Same(id, columns[0].Tag);
+            Assert.Equal(new[] { IconPos.PrimaryKeyIcon, IconPos.ColumnIcon }, columns.Select(c => c.ImageIndex).ToArray());
+        }
+
+        [Fact]
+        public void EachQueryTabKeepsItsConnectionAndTheLastTabStays()
+        {
+            TestDatabase.UseExplorer();
+            QueryContainer queries = new QueryContainer();
+            queries.Init();
+            TestDatabase.Show(queries);
+            SqlCe35ConnectionInfo connInfo = new SqlCe35ConnectionInfo();
+            connInfo.Name = "Tabbed";
+            queries.AddConnection(connInfo);
+            TabControl tabs = (TabControl)queries.Controls.Find("tabControl1", false)[0];
+            ToolStripComboBox combo = ((ToolStrip)queries.Controls.Find("toolStrip1", false)[0]).Items.OfType<ToolStripComboBox>().Single();
+
+            queries.NewTab();
+            Assert.Equal(EmptyConnectionInfo.Empty.Name, combo.SelectedItem);
+            tabs.SelectedIndex = 0;
+            Assert.Equal("Tabbed", combo.SelectedItem);
+
+            queries.CloseTab();
+            queries.CloseTab();
+            Assert.Equal(1, tabs.TabCount);
+            queries.FindForm().Close();
+        }
+    }
+}
