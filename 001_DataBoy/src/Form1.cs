@@ -18,7 +18,7 @@ namespace DataBoy
         /// Where the connections group is kept between runs when RememberSession is set.
         /// </summary>
         private static readonly string SessionPath = Path.Combine(
-            Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), Path.Combine("DataBoy", "Session.dbg"));
+            Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "DataBoy", "Session.dbg");
 
         public Form1()
         {

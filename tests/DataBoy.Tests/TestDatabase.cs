@@ -27,11 +27,15 @@ create view CustomerNames as select Name from Customer;
 insert into Customer values (1, 'Ann', 'Oslo', x'0102'), (2, 'Bob', null, null);
 insert into OrderLine values (1, 1, 'Pen');";
 
-        public static readonly string Folder = Path.Combine(Path.GetTempPath(), "databoy-tests-" + Guid.NewGuid().ToString("N"));
+        public static readonly string Folder = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "databases");
         private static readonly TdsServer Server;
 
         static TestDatabase()
         {
+            if (Directory.Exists(Folder))
+            {
+                Directory.Delete(Folder, true);
+            }
             Directory.CreateDirectory(Folder);
             Environment.SetEnvironmentVariable("DATABOY_STANDIN_DATA", Folder);
             Server = new TdsServer(0);
