@@ -48,9 +48,14 @@ create temp view stub_index_columns as
     where o.type = 'table' and p.pk > 0 and not exists (select * from pragma_index_list(o.name) where origin = 'pk');
 ";
 
+        public static string Folder
+        {
+            get { return Environment.GetEnvironmentVariable(FolderVariable) ?? "."; }
+        }
+
         public static string PathOf(string database)
         {
-            return Path.Combine(Environment.GetEnvironmentVariable(FolderVariable) ?? ".", database + ".db");
+            return Path.Combine(Folder, database + ".db");
         }
 
         /// <summary>

@@ -67,8 +67,7 @@ create temp view sys_columns as select id as object_id, position as column_id, c
         {
             TdsServer server = new TdsServer(args.Length > 0 ? int.Parse(args[0]) : 1433);
             server.Start();
-            Console.WriteLine("SQL Server stand-in listening on 127.0.0.1:{0}, databases in {1}", server.Port,
-                Path.GetFullPath(StandInCatalog.PathOf("x")).Replace(Path.DirectorySeparatorChar + "x.db", ""));
+            Console.WriteLine("SQL Server stand-in listening on 127.0.0.1:{0}, databases in {1}", server.Port, Path.GetFullPath(StandInCatalog.Folder));
             Thread.Sleep(Timeout.Infinite);
         }
 
