@@ -35,16 +35,20 @@ namespace DataBoy.Tests
         }
 
         [Fact]
-        public void RefreshRebuildsOnlyTheChosenParts()
+        public void RefreshRebuildsOnlyTheChosenPartsAndMarksKeys()
         {
             DatabaseSchema schema = new DatabaseSchema();
             Table table = schema.AddTable("T");
-            table.AddColumn("Id", "int", 0, "", false).IsPrimary = true;
+            Column id = table.AddColumn("Id", "int", 0, "", false);
+            id.IsPrimary = true;
             table.AddColumn("Name", "text", 0, "", false);
             schema.AddView("V");
             TreeNode dbNode = new TreeNode("db");
             DbSchemaUIGenerator generator = new DbSchemaUIGenerator();
             generator.RefreshSchemaUI(dbNode, schema, true, true, true);
+            TreeNode[] columns = dbNode.Nodes["nodeTables"].Nodes[0].Nodes["nodeColumns"].Nodes.Cast<TreeNode>().ToArray();
+            Assert.Same(id, columns[0].Tag);
+            Assert.Equal(new[] { IconPos.PrimaryKeyIcon, IconPos.ColumnIcon }, columns.Select(c => c.ImageIndex).ToArray());
 
             schema.Tables.Clear();
             schema.AddTable("U");
@@ -53,24 +57,12 @@ namespace DataBoy.Tests
 
             Assert.Equal(new[] { "nodeTables", "nodeStoredProcs", "nodeViews" }, dbNode.Nodes.Cast<TreeNode>().Select(n => n.Name).ToArray());
             Assert.Equal("U", dbNode.Nodes["nodeTables"].Nodes.Cast<TreeNode>().Single().Text);
-            Assert.Equal("V", dbNode.Nodes["nodeViews"].Nodes[0].Tag is DataBoy.Common.View ? dbNode.Nodes["nodeViews"].Nodes[0].Text : null);
+            TreeNode view = dbNode.Nodes["nodeViews"].Nodes[0];
+            Assert.Equal("V", view.Text);
+            Assert.IsType<DataBoy.Common.View>(view.Tag);
 
-            generator.RefreshSchemaUI(dbNode, new DatabaseSchema { }, false, false, true);
+            generator.RefreshSchemaUI(dbNode, new DatabaseSchema(), false, false, true);
             Assert.Empty(dbNode.Nodes["nodeViews"].Nodes);
-        }
-
-        [Fact]
-        public void PrimaryKeyColumnsGetTheKeyIcon()
-        {
-            DatabaseSchema schema = new DatabaseSchema();
-            Table table = schema.AddTable("T");
-            Column id = table.AddColumn("Id", "int", 0, "", false);
-            id.IsPrimary = true;
-            table.AddColumn("Name", "text", 0, "", false);
-            TreeNode dbNode = new DbSchemaUIGenerator().RefreshSchemaUI(new TreeNode("db"), schema, true, true, true);
-            TreeNode[] columns = dbNode.Nodes["nodeTables"].Nodes[0].Nodes["nodeColumns"].Nodes.Cast<TreeNode>().ToArray();
-            Assert.Same(id, columns[0].Tag);
-            Assert.Equal(new[] { IconPos.PrimaryKeyIcon, IconPos.ColumnIcon }, columns.Select(c => c.ImageIndex).ToArray());
         }
 
         [Fact]
