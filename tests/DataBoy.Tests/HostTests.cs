@@ -39,9 +39,9 @@ namespace DataBoy.Tests
         [Fact]
         public void SqlCeProviderExtractsTheSchema()
         {
-            SqlCe35ConnectionInfo connInfo = new SqlCe35ConnectionInfo();
+            SqlCe31ConnectionInfo connInfo = new SqlCe31ConnectionInfo();
             connInfo.Database = TestDatabase.Create("Compact");
-            DatabaseSchema schema = new SqlCe35ConnectionInfoProvider().ExtractSchema(connInfo);
+            DatabaseSchema schema = new SqlCe31ConnectionInfoProvider().ExtractSchema(connInfo);
             TestDatabase.AssertSampleSchema(schema);
             Assert.Equal(30, schema.Tables["Customer"].Columns["City"].Size);
         }
