@@ -184,10 +184,14 @@ namespace DataBoy
                 return;
 
             int activeTabIndex = tabControl1.SelectedIndex;
+            TabPage closedTab = tabControl1.SelectedTab;
+            // The neighbour is selected before the page goes: under Mono, removing the selected
+            // page that holds the focus reads the page at its old index after it is gone.
+            tabControl1.SelectedIndex = activeTabIndex == tabControl1.TabPages.Count - 1 ? activeTabIndex - 1 : activeTabIndex + 1;
             // The entry is removed before the page, so the list already matches if removing the
             // page raises the tab-change handler.
             _connectionToSql.RemoveAt(activeTabIndex);
-            tabControl1.TabPages.Remove(tabControl1.SelectedTab);
+            tabControl1.TabPages.Remove(closedTab);
 
             // Keeps the same position unless it was the last tab. For example, with 3 tabs,
             // closing index 2 selects index 1.

@@ -72,18 +72,35 @@ namespace DataBoy.Tests
             QueryContainer queries = new QueryContainer();
             queries.Init();
             TestDatabase.Show(queries);
-            SqlCe35ConnectionInfo connInfo = new SqlCe35ConnectionInfo();
-            connInfo.Name = "Tabbed";
-            queries.AddConnection(connInfo);
+            SqlCe35ConnectionInfo tabbed = new SqlCe35ConnectionInfo();
+            tabbed.Name = "Tabbed";
+            queries.AddConnection(tabbed);
+            SqlCe35ConnectionInfo other = new SqlCe35ConnectionInfo();
+            other.Name = "Other";
+            queries.AddConnection(other);
             TabControl tabs = (TabControl)queries.Controls.Find("tabControl1", false)[0];
             ToolStripComboBox combo = ((ToolStrip)queries.Controls.Find("toolStrip1", false)[0]).Items.OfType<ToolStripComboBox>().Single();
+            Action<int, string> closeWithEditorFocused = (index, kept) =>
+            {
+                tabs.SelectedIndex = index;
+                Application.DoEvents();
+                tabs.SelectedTab.Controls.Find("txtSql", true)[0].Focus();
+                queries.CloseTab();
+                Application.DoEvents();
+                Assert.Equal("Sql 2", tabs.SelectedTab.Text);
+                Assert.True(tabs.SelectedTab.Controls[0].Visible);
+                Assert.Equal(kept, combo.SelectedItem);
+            };
 
             queries.NewTab();
             Assert.Equal(EmptyConnectionInfo.Empty.Name, combo.SelectedItem);
+            combo.SelectedItem = "Other";
             tabs.SelectedIndex = 0;
             Assert.Equal("Tabbed", combo.SelectedItem);
+            queries.NewTab();
+            closeWithEditorFocused(2, "Other");
+            closeWithEditorFocused(0, "Other");
 
-            queries.CloseTab();
             queries.CloseTab();
             Assert.Equal(1, tabs.TabCount);
             queries.FindForm().Close();
