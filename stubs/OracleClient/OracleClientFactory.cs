@@ -1,7 +1,8 @@
 // Stand-in for Oracle and its client library, not the real ones: the provider factory that DataBoy
 // loads from the assembly System.Data.OracleClient beside it. A Data Source NAME is the SQLite file
 // NAME.db in the folder that DATABOY_STANDIN_DATA names; the user_* catalog views are answered from
-// SQLite's catalog. User names and passwords are taken as given.
+// SQLite's catalog, and the procedures that a user creates are kept (StandInCatalog.KeepProcedure).
+// User names and passwords are taken as given.
 using System.Data.Common;
 using DataBoy.StandIn;
 
@@ -16,7 +17,8 @@ create temp view user_tables as select name as table_name from stub_objects wher
 create temp view user_views as select name as view_name from stub_objects where type = 'view';
 create temp view user_objects as
     select name as object_name, upper(type) as object_type from main.sqlite_master
-    where name not like 'sqlite\_%' escape '\';
+    where name not like 'sqlite\_%' escape '\' and name <> 'stub_procedures'
+    union all select name, 'PROCEDURE' from stub_procedure_names;
 create temp view user_tab_columns as
     select table_name, column_name, upper(data_type) as data_type, size as data_length,
         case when not_null then 'N' else 'Y' end as nullable, position as column_id
@@ -39,7 +41,7 @@ create temp view user_cons_columns as
 
         public override DbConnection CreateConnection()
         {
-            return new StandInConnection(PathOf, CatalogViews, null);
+            return new StandInConnection(PathOf, CatalogViews, null, @"create\s+(?<replace>or\s+replace\s+)?procedure");
         }
 
         public override DbDataAdapter CreateDataAdapter()

@@ -24,7 +24,8 @@ namespace DataBoy.StandIn
         private const string CommonViews = @"
 create temp view stub_objects as
     select rowid as id, name, type from main.sqlite_master
-    where type in ('table', 'view') and name not like 'sqlite\_%' escape '\';
+    where type in ('table', 'view') and name not like 'sqlite\_%' escape '\' and name <> 'stub_procedures';
+create temp view stub_procedure_names as select name from pragma_table_info('stub_procedures');
 create temp view stub_columns as
     select o.id, o.name as table_name, o.type as object_type, p.cid + 1 as position, p.name as column_name,
         lower(trim(case when instr(p.type, '(') > 0 then substr(p.type, 1, instr(p.type, '(') - 1) else p.type end)) as data_type,
@@ -82,6 +83,60 @@ create temp view stub_index_columns as
                 throw;
             }
             return connection;
+        }
+
+        /// <summary>
+        /// Keeps the procedure that a statement matching createPattern creates (replacing it where
+        /// the pattern's group "replace" matched), or removes the one that a batch of just "drop
+        /// procedure NAME" names; false for any other statement. Each procedure is a column of the table
+        /// stub_procedures, so that the catalog reads the names through pragma_table_info, which
+        /// answers even while the table, made with the first procedure, is not there. Procedures
+        /// are kept to be listed, not run.
+        /// </summary>
+        public static bool KeepProcedure(SqliteConnection db, string sql, string createPattern)
+        {
+            Match match = Regex.Match(sql, @"^\s*(?:(?<create>" + createPattern + @")\s+(?<name>\w+)(?![\w.])|drop\s+procedure\s+(?<name>\w+)\s*;?\s*$)", RegexOptions.IgnoreCase);
+            if (!match.Success)
+            {
+                return false;
+            }
+            string name = match.Groups["name"].Value;
+            int count;
+            bool exists;
+            using (SqliteCommand command = db.CreateCommand())
+            {
+                command.CommandText = "select count(*), count(case when name = @name collate nocase then 1 end) from stub_procedure_names";
+                command.Parameters.AddWithValue("@name", name);
+                using (SqliteDataReader reader = command.ExecuteReader())
+                {
+                    reader.Read();
+                    count = reader.GetInt32(0);
+                    exists = reader.GetInt32(1) > 0;
+                }
+            }
+            bool create = match.Groups["create"].Success;
+            if (!create || (exists && match.Groups["replace"].Success))
+            {
+                if (!exists)
+                {
+                    throw new SqliteException(string.Format("Procedure {0} does not exist.", name));
+                }
+                Execute(db, --count == 0 ? "drop table stub_procedures" : "alter table stub_procedures drop column \"" + name + "\"");
+            }
+            if (create)
+            {
+                Execute(db, count == 0 ? "create table stub_procedures (\"" + name + "\")" : "alter table stub_procedures add column \"" + name + "\"");
+            }
+            return true;
+        }
+
+        private static void Execute(SqliteConnection db, string sql)
+        {
+            using (SqliteCommand command = db.CreateCommand())
+            {
+                command.CommandText = sql;
+                command.ExecuteNonQuery();
+            }
         }
 
         /// <summary>

@@ -12,17 +12,21 @@ namespace DataBoy.StandIn
         private readonly Func<string, string> _pathOf;
         private readonly string _hostViews;
         private readonly string _schemas;
+        private readonly string _createProcedure;
         private string _connectionString = string.Empty;
         private SqliteConnection _sqlite;
 
         /// <param name="pathOf">Finds the database file from the connection string.</param>
         /// <param name="hostViews">The host's catalog views.</param>
         /// <param name="schemas">The catalog schema names that Rewrite maps, or null.</param>
-        public StandInConnection(Func<string, string> pathOf, string hostViews, string schemas)
+        /// <param name="createProcedure">The host's create procedure statement for KeepProcedure, or
+        /// null where the host has no procedures.</param>
+        public StandInConnection(Func<string, string> pathOf, string hostViews, string schemas, string createProcedure = null)
         {
             _pathOf = pathOf;
             _hostViews = hostViews;
             _schemas = schemas;
+            _createProcedure = createProcedure;
         }
 
         internal SqliteConnection Sqlite
@@ -40,6 +44,11 @@ namespace DataBoy.StandIn
         internal string Schemas
         {
             get { return _schemas; }
+        }
+
+        internal string CreateProcedure
+        {
+            get { return _createProcedure; }
         }
 
         public override string ConnectionString
@@ -155,6 +164,10 @@ namespace DataBoy.StandIn
 
         public override int ExecuteNonQuery()
         {
+            if (_connection.CreateProcedure != null && StandInCatalog.KeepProcedure(_connection.Sqlite, CommandText, _connection.CreateProcedure))
+            {
+                return -1;
+            }
             return Bind().ExecuteNonQuery();
         }
 

@@ -3,8 +3,9 @@
 // encryption not supported; the login opens the database NAME it names as the SQLite file NAME.db in
 // the folder that DATABOY_STANDIN_DATA names, and fails when there is none. A batch runs on SQLite and
 // is answered with column metadata, rows and a done token with the row count, or an error token. The
-// information_schema, sys* and sys.* catalogs are answered from SQLite's catalog. Logins and passwords
-// are taken as given; Windows authentication is not supported.
+// information_schema, sys* and sys.* catalogs are answered from SQLite's catalog, and the procedures
+// that a user creates are kept (StandInCatalog.KeepProcedure). Logins and passwords are taken as
+// given; Windows authentication is not supported.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -12,6 +13,7 @@ using System.IO;
 using System.Net;
 using System.Net.Sockets;
 using System.Text;
+using System.Text.RegularExpressions;
 using System.Threading;
 using Mono.Data.Sqlite;
 
@@ -28,7 +30,7 @@ namespace DataBoy.StandIn
 create temp view information_schema_tables as
     select name as table_name, case type when 'table' then 'BASE TABLE' else 'VIEW' end collate nocase as table_type from stub_objects;
 create temp view information_schema_views as select name as table_name from stub_objects where type = 'view';
-create temp view information_schema_routines as select null as routine_name where 0;
+create temp view information_schema_routines as select name as routine_name from stub_procedure_names;
 create temp view information_schema_columns as
     select table_name, column_name, position as ordinal_position, data_type, size as character_maximum_length,
         case when not_null then 'NO' else 'YES' end as is_nullable
@@ -271,7 +273,8 @@ create temp view sys_columns as select id as object_id, position as column_id, c
 
         /// <summary>
         /// Runs a batch: each result set becomes column metadata, rows and a done token with its row
-        /// count; a batch without results gets one done token with the rows it changed.
+        /// count; a batch without results gets one done token, with the rows it changed where it is an
+        /// insert, update or delete.
         /// </summary>
         private static byte[] Batch(SqliteConnection db, byte[] batch)
         {
@@ -280,6 +283,11 @@ create temp view sys_columns as select id as object_id, position as column_id, c
             TokenWriter reply = new TokenWriter();
             try
             {
+                if (StandInCatalog.KeepProcedure(db, sql, @"create\s+procedure"))
+                {
+                    reply.Done(0, 0);
+                    return reply.ToArray();
+                }
                 List<Result> results = new List<Result>();
                 int affected;
                 using (SqliteCommand command = db.CreateCommand())
@@ -299,7 +307,10 @@ create temp view sys_columns as select id as object_id, position as column_id, c
                 }
                 if (results.Count == 0)
                 {
-                    reply.Done(DoneCount, affected);
+                    // A count only for a change of rows, as SQL Server sends: SQLite's count stays
+                    // the last change's through a statement such as create table.
+                    bool changes = Regex.IsMatch(sql, @"^\s*(insert|update|delete)\s", RegexOptions.IgnoreCase);
+                    reply.Done(changes ? DoneCount : (ushort)0, affected);
                 }
                 for (int i = 0; i < results.Count; i++)
                 {

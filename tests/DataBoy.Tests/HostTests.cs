@@ -18,22 +18,28 @@ namespace DataBoy.Tests
         public void SqlServer2000ProviderExtractsTheSchema()
         {
             TestDatabase.Create("Ss2000");
-            DatabaseSchema schema = new SqlServer2000ConnectionInfoProvider().ExtractSchema(TestDatabase.SqlServer<SqlServer2000ConnectionInfo>("Ss2000"));
+            SqlServer2000ConnectionInfo connInfo = TestDatabase.SqlServer<SqlServer2000ConnectionInfo>("Ss2000");
+            TestDatabase.Run(connInfo, "create procedure ListCustomers as select * from Customer;");
+            DatabaseSchema schema = new SqlServer2000ConnectionInfoProvider().ExtractSchema(connInfo);
             TestDatabase.AssertSampleSchema(schema);
             Assert.Equal(50, schema.Tables["Customer"].Columns["Name"].Size);
             Assert.True(schema.Tables["Customer"].Indexes.Values.Single(i => i.IsPrimary).IsClustered);
             Assert.Equal(new[] { "CustomerNames" }, schema.Views.Keys.ToArray());
+            Assert.Equal(new[] { "ListCustomers" }, schema.StoredProcs.Keys.ToArray());
         }
 
         [Fact]
         public void SqlServer2005ProviderExtractsTheSchema()
         {
             TestDatabase.Create("Ss2005");
-            DatabaseSchema schema = new SqlServer2005ConnectionInfoProvider().ExtractSchema(TestDatabase.SqlServer<SqlServer2005ConnectionInfo>("Ss2005"));
+            SqlServer2005ConnectionInfo connInfo = TestDatabase.SqlServer<SqlServer2005ConnectionInfo>("Ss2005");
+            TestDatabase.Run(connInfo, "create procedure ListCustomers as select * from Customer;");
+            DatabaseSchema schema = new SqlServer2005ConnectionInfoProvider().ExtractSchema(connInfo);
             TestDatabase.AssertSampleSchema(schema);
             Assert.True(schema.Tables["Customer"].Indexes.Values.Single(i => i.IsPrimary).IsClustered);
             Assert.False(schema.Tables["Customer"].Indexes["IX_Customer_City"].IsClustered);
             Assert.Equal(new[] { "CustomerNames" }, schema.Views.Keys.ToArray());
+            Assert.Equal(new[] { "ListCustomers" }, schema.StoredProcs.Keys.ToArray());
         }
 
         [Fact]
@@ -50,9 +56,12 @@ namespace DataBoy.Tests
         public void OracleProviderExtractsTheSchema()
         {
             TestDatabase.Create("Ora");
-            DatabaseSchema schema = new OracleConnectionInfoProvider().ExtractSchema(new OracleConnectionInfo("Ora", "scott", "tiger"));
+            OracleConnectionInfo connInfo = new OracleConnectionInfo("Ora", "scott", "tiger");
+            TestDatabase.Run(connInfo, "create or replace procedure TouchCustomers as begin null; end;");
+            DatabaseSchema schema = new OracleConnectionInfoProvider().ExtractSchema(connInfo);
             TestDatabase.AssertSampleSchema(schema);
             Assert.Equal(new[] { "CustomerNames" }, schema.Views.Keys.ToArray());
+            Assert.Equal(new[] { "TouchCustomers" }, schema.StoredProcs.Keys.ToArray());
         }
 
         [Fact]
@@ -68,8 +77,8 @@ namespace DataBoy.Tests
         }
 
         /// <summary>
-        /// Queries, a change, a switch with "use" to another connection, and an error that ends the
-        /// run.
+        /// Queries, a change, a create table that reports no count, a switch with "use" to another
+        /// connection, and an error that ends the run.
         /// </summary>
         [Fact]
         public void ExecuteSqlStatementRunsQueriesChangesUseAndStopsAtAnError()
@@ -85,6 +94,7 @@ namespace DataBoy.Tests
             bool exceptionOccur;
             SqlHelper.ExecuteSqlStatement(first, SqlParser.ParseTextToSql(string.Join("\r\n", new[] {
                 "update Customer set City = 'Rome';",
+                "create table Product (Sku varchar(20) primary key);",
                 "select Name, City from Customer;",
                 "use Second;",
                 "insert into Customer (Id, Name) values (3, 'Cy');",
@@ -97,10 +107,11 @@ namespace DataBoy.Tests
             Assert.Equal("Rome", tables[0].Rows[1]["City"]);
             Assert.Equal(3L, tables[1].Rows[0][0]);
             Assert.Equal("2 rows affected.", messages[0]);
-            Assert.Equal("2 rows selected.", messages[1]);
-            Assert.Equal("1 rows affected.", messages[2]);
-            Assert.Contains("no such table: Missing", messages[4]);
-            Assert.Equal(5, messages.Count);
+            Assert.Equal("-1 rows affected.", messages[1]);
+            Assert.Equal("2 rows selected.", messages[2]);
+            Assert.Equal("1 rows affected.", messages[3]);
+            Assert.Contains("no such table: Missing", messages[5]);
+            Assert.Equal(6, messages.Count);
         }
 
         [Fact]

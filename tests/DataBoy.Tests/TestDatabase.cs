@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using System.Data;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -69,6 +71,18 @@ insert into OrderLine values (1, 1, 'Pen');";
             connInfo.UserName = "sa";
             connInfo.Password = "secret";
             return connInfo;
+        }
+
+        /// <summary>
+        /// Runs SQL as a query tab does, and fails on an error.
+        /// </summary>
+        public static void Run(ConnectionInfo connInfo, string sql)
+        {
+            List<DataTable> tables;
+            List<string> messages;
+            bool exceptionOccur;
+            SqlHelper.ExecuteSqlStatement(connInfo, SqlParser.ParseTextToSql(sql), out tables, out messages, out exceptionOccur);
+            Assert.False(exceptionOccur, string.Join(" ", messages));
         }
 
         /// <summary>
