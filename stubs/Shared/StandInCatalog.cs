@@ -71,11 +71,7 @@ create temp view stub_index_columns as
             connection.Open();
             try
             {
-                using (SqliteCommand command = connection.CreateCommand())
-                {
-                    command.CommandText = CommonViews + hostViews;
-                    command.ExecuteNonQuery();
-                }
+                Execute(connection, CommonViews + hostViews);
             }
             catch
             {
@@ -88,13 +84,18 @@ create temp view stub_index_columns as
         /// <summary>
         /// Keeps the procedure that a statement matching createPattern creates (replacing it where
         /// the pattern's group "replace" matched), or removes the one that a batch of just "drop
-        /// procedure NAME" names; false for any other statement. Each procedure is a column of the table
-        /// stub_procedures, so that the catalog reads the names through pragma_table_info, which
-        /// answers even while the table, made with the first procedure, is not there. Procedures
-        /// are kept to be listed, not run.
+        /// procedure NAME" names; false for any other statement, and for every statement when
+        /// createPattern is null (a host without procedures). Each procedure is a column of the
+        /// table stub_procedures, so that the catalog reads the names through pragma_table_info,
+        /// which answers even while the table, made with the first procedure, is not there.
+        /// Procedures are kept to be listed, not run.
         /// </summary>
         public static bool KeepProcedure(SqliteConnection db, string sql, string createPattern)
         {
+            if (createPattern == null)
+            {
+                return false;
+            }
             Match match = Regex.Match(sql, @"^\s*(?:(?<create>" + createPattern + @")\s+(?<name>\w+)(?![\w.])|drop\s+procedure\s+(?<name>\w+)\s*;?\s*$)", RegexOptions.IgnoreCase);
             if (!match.Success)
             {

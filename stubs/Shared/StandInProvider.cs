@@ -19,7 +19,7 @@ namespace DataBoy.StandIn
         /// <param name="pathOf">Finds the database file from the connection string.</param>
         /// <param name="hostViews">The host's catalog views.</param>
         /// <param name="schemas">The catalog schema names that Rewrite maps, or null.</param>
-        /// <param name="createProcedure">The host's create procedure statement for KeepProcedure, or
+        /// <param name="createProcedure">The host's create procedure pattern for KeepProcedure, or
         /// null where the host has no procedures.</param>
         public StandInConnection(Func<string, string> pathOf, string hostViews, string schemas, string createProcedure = null)
         {
@@ -164,7 +164,7 @@ namespace DataBoy.StandIn
 
         public override int ExecuteNonQuery()
         {
-            if (_connection.CreateProcedure != null && StandInCatalog.KeepProcedure(_connection.Sqlite, CommandText, _connection.CreateProcedure))
+            if (StandInCatalog.KeepProcedure(_connection.Sqlite, CommandText, _connection.CreateProcedure))
             {
                 return -1;
             }
