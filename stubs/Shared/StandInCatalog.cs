@@ -25,7 +25,7 @@ namespace DataBoy.StandIn
 create temp view stub_objects as
     select rowid as id, name, type from main.sqlite_master
     where type in ('table', 'view') and name not like 'sqlite\_%' escape '\' and name <> 'stub_procedures';
-create temp view stub_procedure_names as select name from pragma_table_info('stub_procedures');
+create temp view stub_procedure_names as select name, upper(type) as type from pragma_table_info('stub_procedures');
 create temp view stub_columns as
     select o.id, o.name as table_name, o.type as object_type, p.cid + 1 as position, p.name as column_name,
         lower(trim(case when instr(p.type, '(') > 0 then substr(p.type, 1, instr(p.type, '(') - 1) else p.type end)) as data_type,
@@ -84,11 +84,12 @@ create temp view stub_index_columns as
         /// <summary>
         /// Keeps the procedure that a statement matching createPattern creates (replacing it where
         /// the pattern's group "replace" matched), or removes the one that a batch of just "drop
-        /// procedure NAME" names; false for any other statement, and for every statement when
-        /// createPattern is null (a host without procedures). Each procedure is a column of the
-        /// table stub_procedures, so that the catalog reads the names through pragma_table_info,
-        /// which answers even while the table, made with the first procedure, is not there.
-        /// Procedures are kept to be listed, not run.
+        /// procedure NAME" (or "drop function NAME") names; false for any other statement, and for
+        /// every statement when createPattern is null (a host without procedures). Each procedure is
+        /// a column of the table stub_procedures, declared with the type that the pattern's group
+        /// "type" matched (procedure or function), so that the catalog reads the names and types
+        /// through pragma_table_info, which answers even while the table, made with the first
+        /// procedure, is not there. Procedures are kept to be listed, not run.
         /// </summary>
         public static bool KeepProcedure(SqliteConnection db, string sql, string createPattern)
         {
@@ -96,7 +97,7 @@ create temp view stub_index_columns as
             {
                 return false;
             }
-            Match match = Regex.Match(sql, @"^\s*(?:(?<create>" + createPattern + @")\s+(?<name>\w+)(?![\w.])|drop\s+procedure\s+(?<name>\w+)\s*;?\s*$)", RegexOptions.IgnoreCase);
+            Match match = Regex.Match(sql, @"^\s*(?:(?<create>" + createPattern + @")\s+(?<name>\w+)(?![\w.])|drop\s+(?:procedure|function)\s+(?<name>\w+)\s*;?\s*$)", RegexOptions.IgnoreCase);
             if (!match.Success)
             {
                 return false;
@@ -126,7 +127,8 @@ create temp view stub_index_columns as
             }
             if (create)
             {
-                Execute(db, count == 0 ? "create table stub_procedures (\"" + name + "\")" : "alter table stub_procedures add column \"" + name + "\"");
+                string column = "\"" + name + "\" " + match.Groups["type"].Value;
+                Execute(db, count == 0 ? "create table stub_procedures (" + column + ")" : "alter table stub_procedures add column " + column);
             }
             return true;
         }

@@ -4,8 +4,8 @@
 // the folder that DATABOY_STANDIN_DATA names, and fails when there is none. A batch runs on SQLite and
 // is answered with column metadata, rows and a done token with the row count, or an error token. The
 // information_schema, sys* and sys.* catalogs are answered from SQLite's catalog, and the procedures
-// that a user creates are kept (StandInCatalog.KeepProcedure). Logins and passwords are taken as
-// given; Windows authentication is not supported.
+// and functions that a user creates are kept (StandInCatalog.KeepProcedure). Logins and passwords
+// are taken as given; Windows authentication is not supported.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -30,7 +30,7 @@ namespace DataBoy.StandIn
 create temp view information_schema_tables as
     select name as table_name, case type when 'table' then 'BASE TABLE' else 'VIEW' end collate nocase as table_type from stub_objects;
 create temp view information_schema_views as select name as table_name from stub_objects where type = 'view';
-create temp view information_schema_routines as select name as routine_name from stub_procedure_names;
+create temp view information_schema_routines as select name as routine_name, type as routine_type from stub_procedure_names;
 create temp view information_schema_columns as
     select table_name, column_name, position as ordinal_position, data_type, size as character_maximum_length,
         case when not_null then 'NO' else 'YES' end as is_nullable
@@ -283,7 +283,7 @@ create temp view sys_columns as select id as object_id, position as column_id, c
             TokenWriter reply = new TokenWriter();
             try
             {
-                if (StandInCatalog.KeepProcedure(db, sql, @"create\s+procedure"))
+                if (StandInCatalog.KeepProcedure(db, sql, @"create\s+(?<type>procedure|function)"))
                 {
                     reply.Done(0, 0);
                     return reply.ToArray();
