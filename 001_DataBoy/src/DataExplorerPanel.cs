@@ -32,8 +32,9 @@ namespace DataBoy
 
         private Dictionary<string, ConnectionInfo> _connectionsInfo; //Connection name -> ConnectionInfo
         /// <summary>
-        /// Holds only connections whose schema loaded and got a node. A missing provider or a
-        /// failed ExtractSchema leaves the connection in _connectionsInfo with no entry here.
+        /// Holds only connections whose schema loaded and got a node. A failed ExtractSchema takes
+        /// the connection out of _connectionsInfo again; a missing provider leaves it there with no
+        /// entry here.
         /// </summary>
         private Dictionary<ConnectionInfo, TreeNode> _connInfoTreeNodeMapping;
         private Point _mouseUpLocation = Point.Empty; //The location for context menu popup.  Do not use contextMenuStrip.Show() to popup because of lost focus problem.  https://connect.microsoft.com/VisualStudio/feedback/details/324465/contextmenustrip-show-method-does-not-work-when-the-focus-is-lost
@@ -93,6 +94,7 @@ namespace DataBoy
             catch (Exception ex)
             {
                 MessageBox.Show("Exception : " + ex.Message);
+                this._connectionsInfo.Remove(connInfo.Name);
                 return;
             }
 
@@ -188,9 +190,9 @@ namespace DataBoy
                     DatabaseNodeInfo dbNodeInfo = node.Tag as DatabaseNodeInfo;
                     Clipboard.SetText(dbNodeInfo.ConnectionInfo.Name);
                 }
-            }
 
-            e.SuppressKeyPress = true;
+                e.SuppressKeyPress = true;
+            }
         }
 
         /// <summary>
@@ -527,8 +529,8 @@ namespace DataBoy
         {
             //Save only the connection info, not the detail information, like database schema
             List<string> serializedConnectionInfos = new List<string>();
-            // Every registered connection is saved, including one whose schema failed to load. The
-            // order follows Dictionary enumeration, which is not defined.
+            // Every registered connection is saved. The order follows Dictionary enumeration, which
+            // is not defined.
             foreach (ConnectionInfo connInfo in this.GetConnectionInfos().Values)
             {
                 serializedConnectionInfos.Add(connInfo.Serialize());

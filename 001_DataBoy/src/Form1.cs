@@ -37,7 +37,11 @@ namespace DataBoy
 
         private void dataExplorerPanel1_ConnectionAdded(object sender, ConnectionsChangedEventArgs e)
         {
-            this.queryContainer1.AddConnection(e.ConnectionInfo);
+            // The explorer has already dropped a connection whose schema could not be read.
+            if (this.dataExplorerPanel1.GetConnectionInfos().ContainsKey(e.ConnectionInfo.Name))
+            {
+                this.queryContainer1.AddConnection(e.ConnectionInfo);
+            }
         }
 
         private void dataExplorerPanel1_ConnectionRemoved(object sender, ConnectionsChangedEventArgs e)

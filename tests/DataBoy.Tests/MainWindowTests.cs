@@ -50,6 +50,13 @@ namespace DataBoy.Tests
                 explorer.RemoveConnection(explorer.GetConnectionInfos()["Shop"]);
                 Assert.Equal(new object[] { EmptyConnectionInfo.Empty.Name }, databases.Items.Cast<object>().ToArray());
                 Assert.Empty(Find<TreeView>(explorer, "tvDatabases").Nodes[0].Nodes);
+
+                // A connection whose schema can't be read is reported and not kept.
+                SqlCe35ConnectionInfo broken = Compact("Broken");
+                File.Delete(broken.Database);
+                TestDatabase.AnswerMessages(() => explorer.AddConnection(broken));
+                Assert.Empty(explorer.GetConnectionInfos());
+                Assert.Equal(new object[] { EmptyConnectionInfo.Empty.Name }, databases.Items.Cast<object>().ToArray());
             }
         }
 

@@ -127,6 +127,26 @@ insert into OrderLine values (1, 1, 'Pen');";
         }
 
         /// <summary>
+        /// Runs action, closing each message box that it shows as a user's OK would.
+        /// </summary>
+        public static void AnswerMessages(Action action)
+        {
+            using (Timer timer = new Timer())
+            {
+                timer.Interval = 100;
+                timer.Tick += (sender, e) =>
+                {
+                    foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToArray())
+                    {
+                        box.Close();
+                    }
+                };
+                timer.Start();
+                action();
+            }
+        }
+
+        /// <summary>
         /// Shows a control in a form so that its Load runs and its bindings fill.
         /// </summary>
         public static Form Show(Control control)
