@@ -152,6 +152,15 @@ namespace DataBoy
 
                 tscmbDatabase.Items.Remove(toRemove);
             }
+
+            // Other tabs that chose the connection fall back to the placeholder as well.
+            for (int i = 0; i < _connectionToSql.Count; i++)
+            {
+                if (connection.Name.Equals(_connectionToSql[i]))
+                {
+                    _connectionToSql[i] = EmptyConnectionInfo.Empty.ToString();
+                }
+            }
         }
         public TabPage  NewTab()
         { 

@@ -29,6 +29,8 @@ namespace DataBoy
         public SplitterContainerEx()
         {
             InitializeComponent();
+            // The designer's distance is the baseline until SetSplitterDistance sets one.
+            ReCalcHeight();
         }
 
         /// <summary>

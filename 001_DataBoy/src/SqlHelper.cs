@@ -77,10 +77,17 @@ namespace DataBoy
                     else //sql-dm, dd
                     {
                         // Unknown statements also go through ExecuteNonQuery. The connection is
-                        // opened for one statement and closed right after.
+                        // opened for one statement and closed right after, also when it fails.
                         dbConn.Open();
-                        int affectedRows = command.ExecuteNonQuery();
-                        dbConn.Close();
+                        int affectedRows;
+                        try
+                        {
+                            affectedRows = command.ExecuteNonQuery();
+                        }
+                        finally
+                        {
+                            dbConn.Close();
+                        }
                         messages.Add(string.Format("{0} rows affected.", affectedRows));
                     }
                 }

@@ -6,7 +6,8 @@ namespace DataBoy
 {
     /// <summary>
     /// Splits script text into statements line by line. Comment lines are dropped, and a line
-    /// ending in ';' closes the current statement.
+    /// ending in ';' closes the current statement. A statement keeps its line breaks, so a comment
+    /// at the end of one of its lines ends there.
     /// </summary>
     class SqlParser
     {
@@ -54,7 +55,7 @@ namespace DataBoy
                 if (steaptrim.EndsWith(";"))
                 {
                     // Only the trailing ';' is stripped; inner ones stay in the text.
-                    sql = sql + (sql.Length == 0 ? "" : " ") + steaptrim.Substring(0, steaptrim.Length - 1);
+                    sql = sql + (sql.Length == 0 ? "" : System.Environment.NewLine) + steaptrim.Substring(0, steaptrim.Length - 1);
                     //Parse sql
                     SqlStatement statement = GetSqlStatementFromSqlString(sql);
                     sqlStatements.Add(statement);
@@ -65,7 +66,7 @@ namespace DataBoy
                     continue;
                 }
 
-                sql = sql + " " + steaptrim;
+                sql = sql + System.Environment.NewLine + steaptrim;
                 i++;
             }
             // Text after the last ';' still becomes a statement.

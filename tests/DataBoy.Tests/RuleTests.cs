@@ -17,9 +17,9 @@ namespace DataBoy.Tests
         public void ParserSkipsCommentsJoinsLinesAndKnowsUse()
         {
             string text = string.Join(Environment.NewLine, new[] {
-                "-- a comment", "/* a block", "   comment */", "select a", "  from t;", "USE Other;", "update t set a = 1", "" });
+                "-- a comment", "/* a block", "   comment */", "select a -- the key", "  from t;", "USE Other;", "update t set a = 1", "" });
             SqlStatement[] statements = SqlParser.ParseTextToSql(text).ToArray();
-            Assert.Equal(new[] { "select a from t", "USE Other", "update t set a = 1" }, statements.Select(s => s.SqlString).ToArray());
+            Assert.Equal(new[] { "select a -- the key" + Environment.NewLine + "from t", "USE Other", "update t set a = 1" }, statements.Select(s => s.SqlString).ToArray());
             Assert.Equal(new[] { SqlStatementType.Query, SqlStatementType.UseDatabase, SqlStatementType.DataManipulation }, statements.Select(s => s.SqlType).ToArray());
         }
 
@@ -101,6 +101,15 @@ namespace DataBoy.Tests
             closeWithEditorFocused(2, "Other");
             closeWithEditorFocused(0, "Other");
 
+            // A connection removed while another tab is active leaves its tab on the placeholder.
+            queries.NewTab();
+            combo.SelectedItem = "Tabbed";
+            tabs.SelectedIndex = 0;
+            queries.RemoveConnection(tabbed);
+            tabs.SelectedIndex = 1;
+            Assert.Equal(EmptyConnectionInfo.Empty.Name, combo.SelectedItem);
+
+            queries.CloseTab();
             queries.CloseTab();
             Assert.Equal(1, tabs.TabCount);
             queries.FindForm().Close();
