@@ -19,7 +19,7 @@ namespace DataBoy.Tests
         {
             TestDatabase.Create("Ss2000");
             SqlServer2000ConnectionInfo connInfo = TestDatabase.SqlServer<SqlServer2000ConnectionInfo>("Ss2000");
-            TestDatabase.Run(connInfo, "create procedure ListCustomers as select * from Customer;");
+            TestDatabase.Run(connInfo, "create procedure ListCustomers as select * from Customer;\r\ncreate function CountCustomers() returns int as begin return 2 end;");
             DatabaseSchema schema = new SqlServer2000ConnectionInfoProvider().ExtractSchema(connInfo);
             TestDatabase.AssertSampleSchema(schema);
             Assert.Equal(50, schema.Tables["Customer"].Columns["Name"].Size);
@@ -33,7 +33,7 @@ namespace DataBoy.Tests
         {
             TestDatabase.Create("Ss2005");
             SqlServer2005ConnectionInfo connInfo = TestDatabase.SqlServer<SqlServer2005ConnectionInfo>("Ss2005");
-            TestDatabase.Run(connInfo, "create procedure ListCustomers as select * from Customer;");
+            TestDatabase.Run(connInfo, "create procedure ListCustomers as select * from Customer;\r\ncreate function CountCustomers() returns int as begin return 2 end;");
             DatabaseSchema schema = new SqlServer2005ConnectionInfoProvider().ExtractSchema(connInfo);
             TestDatabase.AssertSampleSchema(schema);
             Assert.True(schema.Tables["Customer"].Indexes.Values.Single(i => i.IsPrimary).IsClustered);

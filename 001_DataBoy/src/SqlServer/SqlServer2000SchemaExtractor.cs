@@ -112,7 +112,7 @@ namespace DataBoy.SqlServer
             string sqlGetColumns = GetResourceText("DataBoy.SqlServer.ss_sql_Get_Column_info.txt");
             string sqlGetIndexes = GetResourceText("DataBoy.SqlServer.ss2000_sql_Get_Index.txt");
             string sqlGetIndexColumns = GetResourceText("DataBoy.SqlServer.ss2000_sql_Get_Index_Column.txt");
-            const string getStoredProcNames = "select routine_name from information_schema.routines";
+            const string getStoredProcNames = "select routine_name from information_schema.routines where routine_type = 'PROCEDURE'";
 
             // The connection is never opened here. DbDataAdapter.Fill opens a closed connection
             // for each call and closes it again.

@@ -85,7 +85,7 @@ namespace DataBoy.SqlServer
             string sqlGetColumns = GetResourceText("DataBoy.SqlServer.ss2005_sql_Get_Column_info.txt");
             string sqlGetIndexes = GetResourceText("DataBoy.SqlServer.ss2005_sql_Get_Index.txt");
             string sqlGetIndexColumns = GetResourceText("DataBoy.SqlServer.ss2005_sql_Get_Index_Column.txt");
-            string sqlStoredProcs = "select routine_name from information_schema.routines";
+            string sqlStoredProcs = "select routine_name from information_schema.routines where routine_type = 'PROCEDURE'";
             #endregion
 
             DbConnection conn = factory.CreateConnection();
