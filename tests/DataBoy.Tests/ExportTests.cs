@@ -23,7 +23,7 @@ namespace DataBoy.Tests
             customer.AddColumn("Name", "nvarchar", 50, "", false);
             Index key = customer.AddIndex(new Index("PK_Customer", true, true, true));
             key.Columns.Add("Id", customer.Columns["Id"]);
-            schema.AddTable("Order").AddColumn("Total", "money", 0, "", false);
+            schema.AddTable("Order <& Line>").AddColumn("Total", "money", 0, "", false);
             return schema;
         }
 
@@ -56,7 +56,7 @@ namespace DataBoy.Tests
             string[][] rows = tables[0].Elements(Word + "tr").Select(r => r.Elements(Word + "tc").Select(c => c.Value).ToArray()).ToArray();
             Assert.Equal("Field Name", rows[0][0]);
             Assert.Equal(new[] { "Name", "nvarchar", "50", "", "" }, rows[2]);
-            Assert.Contains("Customer", doc.Descendants(Word + "t").Select(t => t.Value));
+            Assert.Contains("Order <& Line>", doc.Descendants(Word + "t").Select(t => t.Value));
         }
 
         [Fact]
@@ -69,7 +69,7 @@ namespace DataBoy.Tests
             Assert.Equal(new[] { "Customer" }, rows[0]);
             Assert.Equal(new[] { "Id", "int", "", "Yes", "No", "", "" }, rows[2]);
             Assert.Equal(new[] { "PK_Customer", "Yes", "Yes", "Yes", "Id" }, rows[5]);
-            Assert.Contains(new[] { "Order" }, rows);
+            Assert.Contains(new[] { "Order <& Line>" }, rows);
         }
     }
 }

@@ -2,6 +2,7 @@ using System;
 
 using System.IO;
 using System.Reflection;
+using System.Security;
 using System.Text;
 using System.Collections.Generic;
 using DataBoy.Common;
@@ -45,9 +46,9 @@ namespace DataBoy.OutputFormat
                 throw new InvalidOperationException(
                     "Operation invalid at this stage. 'DatabaseSchema' is not set.");
             }
-            // Only null is rejected; the empty string set by the shorter constructors gets through
-            // and fails later when the file is opened.
-            if (SaveTo == null)
+            // The empty string set by the shorter constructors is rejected too, before any file is
+            // written.
+            if (string.IsNullOrEmpty(SaveTo))
             {
                 throw new InvalidOperationException(
                     "Operation invalid at this stage. 'SaveTo' is not set.");
@@ -107,9 +108,9 @@ namespace DataBoy.OutputFormat
                 {
                     sheetContent = worksheetTemplate.Replace("{$SheetNo}", worksheetNo.ToString());
                     sheetContent = sheetContent.Replace("{$Tables}", sheetTables.ToString());
-                    tableFile = "worksheet" + worksheetNo.ToString() + ".txt";
-                    // Finished sheets are written to temporary files in the working directory so
-                    // the whole workbook is never kept in memory.
+                    tableFile = Path.GetTempFileName();
+                    // Finished sheets are written to temporary files of their own so the whole
+                    // workbook is never kept in memory.
                     File.WriteAllText(tableFile, sheetContent);
                     sheetContent = null;
                     // Clearing the buffer in place keeps one builder for every sheet.
@@ -120,14 +121,15 @@ namespace DataBoy.OutputFormat
                 }
                 columns = new StringBuilder();
 
-                tableContent = tableTemplate.Replace("{$TableName}", table.Name);
+                // Names, types and descriptions are escaped, so that '&' or '<' in them stays text.
+                tableContent = tableTemplate.Replace("{$TableName}", SecurityElement.Escape(table.Name));
                 // Estimate of rows for the table name, column header and columns: a table with 5
                 // columns adds 7.
                 rowCount = rowCount + 2 + table.Columns.Count;
                 foreach (Column column in table.Columns.Values)
                 {
-                    columnContent = columnTemplate.Replace("{$ColumnName}", column.Name);
-                    columnContent = columnContent.Replace("{$ColumnType}", column.Type);
+                    columnContent = columnTemplate.Replace("{$ColumnName}", SecurityElement.Escape(column.Name));
+                    columnContent = columnContent.Replace("{$ColumnType}", SecurityElement.Escape(column.Type));
                     columnContent = columnContent.Replace("{$ColumnSize}",
                         column.Size > 0 ? column.Size.ToString() : "");
                     columnContent = columnContent.Replace("{$ColumnPrimary}",
@@ -137,7 +139,7 @@ namespace DataBoy.OutputFormat
                     // The key column is always left blank.
                     columnContent = columnContent.Replace("{$ColumnKey}", "");
                     columnContent = columnContent.Replace("{$ColumnDescription}",
-                        column.Description);
+                        SecurityElement.Escape(column.Description));
                     columns.Append(columnContent);
                     columns.Append(Environment.NewLine);
                 }
@@ -148,7 +150,7 @@ namespace DataBoy.OutputFormat
                 indexColumns = new StringBuilder();
                 foreach (Index index in table.Indexes.Values)
                 {
-                    indexContent = indexTemplate.Replace("{$IndexName}", index.Name);
+                    indexContent = indexTemplate.Replace("{$IndexName}", SecurityElement.Escape(index.Name));
                     indexContent = indexContent.Replace("{$IndexPrimary}",
                         index.IsPrimary ? "Yes" : "No");
                     indexContent = indexContent.Replace("{$IndexUnique}",
@@ -164,7 +166,7 @@ namespace DataBoy.OutputFormat
                         {
                             indexColumns.Append(", ");
                         }
-                        indexColumns.Append(key);
+                        indexColumns.Append(SecurityElement.Escape(key));
                     }
                     indexContent = indexContent.Replace("{$IndexColumns}", indexColumns.ToString());
                     indexes.Append(indexContent);
@@ -186,7 +188,7 @@ namespace DataBoy.OutputFormat
             {
                 sheetContent = worksheetTemplate.Replace("{$SheetNo}", worksheetNo.ToString());
                 sheetContent = sheetContent.Replace("{$Tables}", sheetTables.ToString());
-                tableFile = "worksheet" + worksheetNo.ToString() + ".txt";
+                tableFile = Path.GetTempFileName();
                 File.WriteAllText(tableFile, sheetContent);
                 sheetContent = null;
                 sheetTables.Length = 0;

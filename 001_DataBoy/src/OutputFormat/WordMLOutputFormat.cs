@@ -2,6 +2,7 @@ using System;
 
 using System.IO;
 using System.Reflection;
+using System.Security;
 
 namespace DataBoy.OutputFormat
 {
@@ -46,40 +47,45 @@ namespace DataBoy.OutputFormat
                 throw new InvalidOperationException(
                     "Operation invalid at this stage. 'DatabaseSchema' is not set.");
             }
-            if (SaveTo == null)
+            if (string.IsNullOrEmpty(SaveTo))
             {
                 throw new InvalidOperationException(
                     "Operation invalid at this stage. 'SaveTo' is not set.");
             }
 
             _sw = new StreamWriter(SaveTo);
-
-            // The order matters: the document head, fonts and styles must come before the body,
-            // and the body and document are closed last.
-            WriteDocStart();
-            WriteFonts();
-            WriteStyles();
-            WriteBodyStart();
-
-            WriteBlankLine(1);
-            // Only table columns are written; indexes, views and stored procedures are left out of
-            // this format.
-            foreach (Common.Table t in DatabaseSchema.Tables.Values)
+            try
             {
-                WriteTableName(t.Name);
-                WriteTableStart();
-                WriteTableHeader();
-                foreach (Common.Column c in t.Columns.Values)
-                {
-                    WriteTableRow(c);
-                }
-                WriteTableEnd();
-                WriteBlankLine(2);
-            }
+                // The order matters: the document head, fonts and styles must come before the
+                // body, and the body and document are closed last.
+                WriteDocStart();
+                WriteFonts();
+                WriteStyles();
+                WriteBodyStart();
 
-            WriteBodyEnd();
-            WriteDocEnd();
-            _sw.Close();
+                WriteBlankLine(1);
+                // Only table columns are written; indexes, views and stored procedures are left
+                // out of this format.
+                foreach (Common.Table t in DatabaseSchema.Tables.Values)
+                {
+                    WriteTableName(t.Name);
+                    WriteTableStart();
+                    WriteTableHeader();
+                    foreach (Common.Column c in t.Columns.Values)
+                    {
+                        WriteTableRow(c);
+                    }
+                    WriteTableEnd();
+                    WriteBlankLine(2);
+                }
+
+                WriteBodyEnd();
+                WriteDocEnd();
+            }
+            finally
+            {
+                _sw.Close();
+            }
         }
 
         private void WriteTableStart()
@@ -88,6 +94,7 @@ namespace DataBoy.OutputFormat
                 "DataBoy.OutputFormat.wdTemplate.wd_tableStart_template.xml");
             StreamReader reader = new StreamReader(srcStream);
             _sw.WriteLine(reader.ReadToEnd());
+            reader.Close();
         }
 
         private void WriteTableEnd()
@@ -101,6 +108,7 @@ namespace DataBoy.OutputFormat
                 "DataBoy.OutputFormat.wdTemplate.wd_tableHeader_template.xml");
             StreamReader reader = new StreamReader(srcStream);
             _sw.WriteLine(reader.ReadToEnd());
+            reader.Close();
         }
 
         private void WriteTableRow(Common.Column column)
@@ -111,12 +119,14 @@ namespace DataBoy.OutputFormat
                 "DataBoy.OutputFormat.wdTemplate.wd_tableRow_template.xml");
             StreamReader reader = new StreamReader(srcStream);
             string content = reader.ReadToEnd();
-            content = content.Replace("{$FieldName}", column.Name);
-            content = content.Replace("{$FieldType}", column.Type);
+            reader.Close();
+            // Names and descriptions are escaped, so that '&' or '<' in them stays text.
+            content = content.Replace("{$FieldName}", SecurityElement.Escape(column.Name));
+            content = content.Replace("{$FieldType}", SecurityElement.Escape(column.Type));
             content = content.Replace("{$Size}", column.Size > 0 ? column.Size.ToString() : "");
             // The key cell is always left blank.
             content = content.Replace("{$Key}", "");
-            content = content.Replace("{$Description}", column.Description);
+            content = content.Replace("{$Description}", SecurityElement.Escape(column.Description));
             _sw.WriteLine(content);
         }
 
@@ -155,6 +165,7 @@ namespace DataBoy.OutputFormat
                 "DataBoy.OutputFormat.wdTemplate.wd_pageBreak_template.xml");
             StreamReader reader = new StreamReader(srcStream);
             _sw.WriteLine(reader.ReadToEnd());
+            reader.Close();
         }
 
         private void WriteTableName(string tableName)
@@ -163,7 +174,8 @@ namespace DataBoy.OutputFormat
                 "DataBoy.OutputFormat.wdTemplate.wd_tableName_template.xml");
             StreamReader reader = new StreamReader(srcStream);
             string content = reader.ReadToEnd();
-            content = content.Replace("{$TableName}", tableName);
+            reader.Close();
+            content = content.Replace("{$TableName}", SecurityElement.Escape(tableName));
             _sw.WriteLine(content);
         }
 
