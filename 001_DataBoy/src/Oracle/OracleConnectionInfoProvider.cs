@@ -21,20 +21,24 @@ namespace DataBoy.Oracle
 
         public ConnectionInfo ShowAddConnectionDialog()
         {
-            FrmAddOracleConnection frmAddConn = new FrmAddOracleConnection();
-            // The dialog result is ignored; whatever ConnectionInfo the form holds after closing
-            // is returned, so callers must handle a cancelled dialog themselves.
-            frmAddConn.ShowDialog();
-            return frmAddConn.ConnectionInfo;
+            using (FrmAddOracleConnection frmAddConn = new FrmAddOracleConnection())
+            {
+                // The dialog result is ignored; whatever ConnectionInfo the form holds after
+                // closing is returned, so callers must handle a cancelled dialog themselves.
+                frmAddConn.ShowDialog();
+                return frmAddConn.ConnectionInfo;
+            }
         }
 
         public DialogResult ShowConnectionPropertyDialog(ConnectionInfo connInfo)
         {
-            FrmOracleConnectionProperty frmConnProp = new FrmOracleConnectionProperty();
-            // A connection that is not an OracleConnectionInfo reaches the dialog as null, because
-            // "as" does not throw on a type mismatch.
-            frmConnProp.ConnectionInfo = connInfo as OracleConnectionInfo;
-            return frmConnProp.ShowDialog();
+            using (FrmOracleConnectionProperty frmConnProp = new FrmOracleConnectionProperty())
+            {
+                // A connection that is not an OracleConnectionInfo reaches the dialog as null,
+                // because "as" does not throw on a type mismatch.
+                frmConnProp.ConnectionInfo = connInfo as OracleConnectionInfo;
+                return frmConnProp.ShowDialog();
+            }
         }
 
         public DatabaseSchema ExtractSchema(ConnectionInfo connInfo)

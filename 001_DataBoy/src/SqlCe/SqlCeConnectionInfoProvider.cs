@@ -28,17 +28,21 @@ namespace DataBoy.SqlCe
         /// </summary>
         public ConnectionInfo ShowAddConnectionDialog()
         {
-            FrmAddSqlCeConnection frm = new FrmAddSqlCeConnection();
-            frm.Version = Version;
-            frm.ShowDialog();
-            return frm.ConnectionInfo;
+            using (FrmAddSqlCeConnection frm = new FrmAddSqlCeConnection())
+            {
+                frm.Version = Version;
+                frm.ShowDialog();
+                return frm.ConnectionInfo;
+            }
         }
 
         public DialogResult ShowConnectionPropertyDialog(ConnectionInfo connInfo)
         {
-            FrmSqlCeConnectionProperty frmProp = new FrmSqlCeConnectionProperty();
-            frmProp.ConnectionInfo = connInfo as SqlCeConnectionInfo;
-            return frmProp.ShowDialog();
+            using (FrmSqlCeConnectionProperty frmProp = new FrmSqlCeConnectionProperty())
+            {
+                frmProp.ConnectionInfo = connInfo as SqlCeConnectionInfo;
+                return frmProp.ShowDialog();
+            }
         }
 
         public DatabaseSchema ExtractSchema(ConnectionInfo connInfo)

@@ -38,18 +38,22 @@ namespace DataBoy.SqlServer
         /// </summary>
         public ConnectionInfo ShowAddConnectionDialog()
         {
-            FrmAddSqlServerConnection frm = new FrmAddSqlServerConnection();
-            frm.Version = Version;
-            frm.ShowDialog();
-            return frm.ConnectionInfo;
+            using (FrmAddSqlServerConnection frm = new FrmAddSqlServerConnection())
+            {
+                frm.Version = Version;
+                frm.ShowDialog();
+                return frm.ConnectionInfo;
+            }
         }
 
         public DialogResult ShowConnectionPropertyDialog(ConnectionInfo connInfo)
         {
-            FrmSqlServerConnectionProperty frmProp = new FrmSqlServerConnectionProperty();
-            // Connection info of any other type reaches the dialog as null through the as-cast.
-            frmProp.ConnectionInfo = connInfo as SqlServerConnectionInfo;
-            return frmProp.ShowDialog();
+            using (FrmSqlServerConnectionProperty frmProp = new FrmSqlServerConnectionProperty())
+            {
+                // Connection info of any other type reaches the dialog as null through the as-cast.
+                frmProp.ConnectionInfo = connInfo as SqlServerConnectionInfo;
+                return frmProp.ShowDialog();
+            }
         }
 
         /// <summary>
