@@ -15,7 +15,7 @@ namespace DataBoy
         /// </summary>
         public static void ExecuteSqlStatement
             (
-                ConnectionInfo conninfo,
+                ConnectionInfo connInfo,
                 List<SqlStatement> statements, 
                 out List<DataTable> dataTables, 
                 out List<string> messages,
@@ -28,7 +28,6 @@ namespace DataBoy
 
             DbProviderFactory dbFactory;
             DbConnection dbConn;
-            ConnectionInfo connInfo = conninfo;
             // A failed provider lookup is reported on its own so the message names the provider.
             try
             {

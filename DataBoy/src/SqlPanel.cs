@@ -72,11 +72,11 @@ namespace DataBoy
             //call helper that will execute
             List<DataTable> resultTables;
             List<string> messages;
-            bool showDataPaneForResultTables;
-            SqlHelper.ExecuteSqlStatement(connection, sqlStatements, out resultTables, out messages, out showDataPaneForResultTables);
+            bool exceptionOccur;
+            SqlHelper.ExecuteSqlStatement(connection, sqlStatements, out resultTables, out messages, out exceptionOccur);
 
             //display info and results in different panels
-            resultPanel1.DisplayQueryResult(resultTables, messages, showDataPaneForResultTables);
+            resultPanel1.DisplayQueryResult(resultTables, messages, exceptionOccur);
 
             txtSql.Focus();
         }

@@ -13,23 +13,22 @@ namespace DataBoy
     {
         public static List<SqlStatement> ParseTextToSql(string text)
         {
-            string s = text;
             // Blank lines are dropped. Statements split only at line ends, so "select 1; select
             // 2;" on one line becomes a single statement "select 1; select 2".
-            string[] steap = s.Split(new string[] {System.Environment.NewLine }, StringSplitOptions.RemoveEmptyEntries);
+            string[] lines = text.Split(new string[] {System.Environment.NewLine }, StringSplitOptions.RemoveEmptyEntries);
             List<SqlStatement> sqlStatements = new List<SqlStatement>();
 
             int i = 0;
             string sql = "";
             bool blockComments = false;
-            string steaptrim = "";
-            while (i < steap.Length)
+            string line = "";
+            while (i < lines.Length)
             {
-                steaptrim = steap[i].Trim();
+                line = lines[i].Trim();
                 //In block comments
                 if (blockComments)
                 {
-                    if (steaptrim.Contains("*/"))
+                    if (line.Contains("*/"))
                     {
                         blockComments = false;
                     }
@@ -38,24 +37,24 @@ namespace DataBoy
                 }
 
                 //line comments
-                if (steaptrim.StartsWith("--"))
+                if (line.StartsWith("--"))
                 {
                     i++;
                     continue;
                 }
 
                 //block comments
-                if (steaptrim.StartsWith("/*"))
+                if (line.StartsWith("/*"))
                 {
-                    blockComments = steaptrim.IndexOf("*/", 2) < 0;
+                    blockComments = line.IndexOf("*/", 2) < 0;
                     i++;
                     continue;
                 }
 
-                if (steaptrim.EndsWith(";"))
+                if (line.EndsWith(";"))
                 {
                     // Only the trailing ';' is stripped; inner ones stay in the text.
-                    sql = sql + (sql.Length == 0 ? "" : System.Environment.NewLine) + steaptrim.Substring(0, steaptrim.Length - 1);
+                    sql = sql + (sql.Length == 0 ? "" : System.Environment.NewLine) + line.Substring(0, line.Length - 1);
                     //Parse sql
                     SqlStatement statement = GetSqlStatementFromSqlString(sql);
                     sqlStatements.Add(statement);
@@ -66,14 +65,14 @@ namespace DataBoy
                     continue;
                 }
 
-                sql = sql + System.Environment.NewLine + steaptrim;
+                sql = sql + System.Environment.NewLine + line;
                 i++;
             }
             // Text after the last ';' still becomes a statement.
             if (sql.Length > 0)
             {
-                SqlStatement statement2 = GetSqlStatementFromSqlString(sql);
-                sqlStatements.Add(statement2);
+                SqlStatement statement = GetSqlStatementFromSqlString(sql);
+                sqlStatements.Add(statement);
             }
             return sqlStatements;
         }
