@@ -77,7 +77,6 @@ namespace DataBoy.Oracle
         private DataSet QuerySchemaInfo()
         {
             DbProviderFactory dbFactory = ConnectionInfo.GetDataProviderFactory();
-            string connectionString = ConnectionInfo.GetConnectionString();
             string sql = "SELECT table_name FROM user_tables order by table_name";
             string sqlView = "SELECT view_name FROM user_views order by view_name";
             // Resource names are matched case-insensitively; a missing resource yields null
@@ -165,18 +164,18 @@ namespace DataBoy.Oracle
                 dsSchema.Relations.Add(relTableIndexes);
 
                 //Index Column Relation
-                DataColumn[] indexColumns1 = new DataColumn[2];
-                DataColumn[] indexColumns2 = new DataColumn[2];
-                indexColumns1[0] = dtIndexes.Columns[dtIndexes.Columns.IndexOf("index_name")];
-                indexColumns1[1] = dtIndexes.Columns[dtIndexes.Columns.IndexOf("table_name")];
-                indexColumns2[0] = dtIndexColumns.Columns[dtIndexColumns.Columns.IndexOf("index_name")];
-                indexColumns2[1] = dtIndexColumns.Columns[dtIndexColumns.Columns.IndexOf("table_name")];
+                DataColumn[] parentColumns = new DataColumn[2];
+                DataColumn[] childColumns = new DataColumn[2];
+                parentColumns[0] = dtIndexes.Columns[dtIndexes.Columns.IndexOf("index_name")];
+                parentColumns[1] = dtIndexes.Columns[dtIndexes.Columns.IndexOf("table_name")];
+                childColumns[0] = dtIndexColumns.Columns[dtIndexColumns.Columns.IndexOf("index_name")];
+                childColumns[1] = dtIndexColumns.Columns[dtIndexColumns.Columns.IndexOf("table_name")];
                 
                 // The index-to-column link needs both index_name and table_name to match, since
                 // one name alone may appear for more than one table.
-                DataRelation relIndexColumn = new DataRelation("IndexColumns",
-                                        indexColumns1,
-                                        indexColumns2,
+                DataRelation relIndexColumn = new DataRelation(IndexColumnRelationshipName,
+                                        parentColumns,
+                                        childColumns,
                                         false);
                 dsSchema.Relations.Add(relIndexColumn);
             }
@@ -198,9 +197,7 @@ namespace DataBoy.Oracle
             DataTable dtStoredProcs = ds.Tables[NameOfStoredProcTable];
             DataRelation relTableColumn = ds.Relations[TableColumnRelationshipName];
             DataRelation relTableIndexes = ds.Relations[TableIndexRelationshipName];
-            // This literal must stay equal to the name given the relation in QuerySchemaInfo, or
-            // the lookup returns null.
-            DataRelation relIndexColumn = ds.Relations["IndexColumns"];
+            DataRelation relIndexColumn = ds.Relations[IndexColumnRelationshipName];
 
             DatabaseSchema db = new DatabaseSchema();
             
@@ -304,12 +301,12 @@ namespace DataBoy.Oracle
                         // Errors adding an index column are shown to the user with the table's
                         // column names and do not stop the rest of the extraction.
                         MessageBox.Show(columnName + Environment.NewLine + ex.Message);
-                        string k = "";
-                        foreach (string kk in table.Columns.Keys)
+                        string columnNames = "";
+                        foreach (string name in table.Columns.Keys)
                         {
-                            k += kk + ", ";
+                            columnNames += name + ", ";
                         }
-                        MessageBox.Show(k);
+                        MessageBox.Show(columnNames);
                     }
                    
                 }

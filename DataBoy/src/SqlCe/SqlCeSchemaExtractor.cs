@@ -18,7 +18,7 @@ namespace DataBoy.SqlCe
         /// name of relation between rowtable and columntable
         /// </summary>
         const string TableColumnRelationshipName = "TableColumns";
-        const string IndexColumnRelationshipName = "IndexColumns";
+        const string TableIndexRelationshipName = "TableIndex";
         const string NameOfTablesTable = "Tables";
         const string NameOfColumnsTable = "Columns";
         const string NameOfIndexesTable = "Indexes";
@@ -86,7 +86,6 @@ namespace DataBoy.SqlCe
         private DataSet QuerySchemaInfo()
         {
             DbProviderFactory dbFactory = ConnectionInfo.GetDataProviderFactory();
-            string connectionString = ConnectionInfo.GetConnectionString();
 
             string strSqlTablesrow = "select * from information_schema.tables";
             string strSqlColumns = "select * from information_schema.columns";
@@ -128,7 +127,7 @@ namespace DataBoy.SqlCe
                 schema.Relations.Add(rowcolumnrelation);
 
                 DataRelation rowindexrelation = new DataRelation(
-                    IndexColumnRelationshipName,
+                    TableIndexRelationshipName,
                     tablesTable.Columns[tablesTable.Columns.IndexOf("table_name")],
                     indexesTable.Columns[indexesTable.Columns.IndexOf("table_name")],
                     false);
@@ -146,7 +145,7 @@ namespace DataBoy.SqlCe
             DataTable tablesTable = ds.Tables[0];
             DataTable columnsTable = ds.Tables[1];
             DataRelation tableColumnRelation = ds.Relations[TableColumnRelationshipName];
-            DataRelation indexColumnRelation = ds.Relations[IndexColumnRelationshipName];
+            DataRelation tableIndexRelation = ds.Relations[TableIndexRelationshipName];
 
             int tablenameIndex = tablesTable.Columns.IndexOf("table_name");
             DatabaseSchema schema = new DatabaseSchema();
@@ -156,7 +155,7 @@ namespace DataBoy.SqlCe
                 // index column in table.Columns.
                 Table table = schema.AddTable(tableRow[tablenameIndex].ToString());
                 ExtractTableColumns(table, tableRow.GetChildRows(tableColumnRelation));
-                ExtractTableIndexes(table, tableRow.GetChildRows(indexColumnRelation));
+                ExtractTableIndexes(table, tableRow.GetChildRows(tableIndexRelation));
             }
             return schema;
         }

@@ -177,17 +177,17 @@ namespace DataBoy.SqlServer
 
                 // Index rows and index-column rows are matched on IndexName and table_name
                 // together, because index names are unique only within one table.
-                DataColumn[] colIndex1 = new DataColumn[2];
-                DataColumn[] colIndex2 = new DataColumn[2];
+                DataColumn[] parentCols = new DataColumn[2];
+                DataColumn[] childCols = new DataColumn[2];
 
-                colIndex1[0] = dtIndexes.Columns[dtIndexes.Columns.IndexOf("IndexName")];
-                colIndex1[1] = dtIndexes.Columns[dtIndexes.Columns.IndexOf("table_name")];
+                parentCols[0] = dtIndexes.Columns[dtIndexes.Columns.IndexOf("IndexName")];
+                parentCols[1] = dtIndexes.Columns[dtIndexes.Columns.IndexOf("table_name")];
 
-                colIndex2[0] = dtIndexCols.Columns[dtIndexCols.Columns.IndexOf("IndexName")];
-                colIndex2[1] = dtIndexCols.Columns[dtIndexCols.Columns.IndexOf("table_name")];
+                childCols[0] = dtIndexCols.Columns[dtIndexCols.Columns.IndexOf("IndexName")];
+                childCols[1] = dtIndexCols.Columns[dtIndexCols.Columns.IndexOf("table_name")];
 
 
-                DataRelation relIndexColumn = new DataRelation(IndexColumnRelationshipName, colIndex1, colIndex2, false);
+                DataRelation relIndexColumn = new DataRelation(IndexColumnRelationshipName, parentCols, childCols, false);
                 dbSchemaInfo.Relations.Add(relIndexColumn);
             }
             catch (Exception e)

@@ -75,7 +75,6 @@ namespace DataBoy.SqlServer
         private DataSet QuerySchemaInfo()
         {
             DbProviderFactory factory = this.ConnectionInfo.GetDataProviderFactory();
-            string connstring = this.ConnectionInfo.GetConnectionString();
 
             #region sql queries
             string sqlGetTables = "select table_name from information_schema.tables where table_type='base table'";
@@ -120,7 +119,7 @@ namespace DataBoy.SqlServer
 
                 cmd.CommandText = sqlGetIndexColumns;
                 DataTable dtIndexColumns = ds.Tables.Add();
-                dtIndexColumns.TableName = "IndexColumns";
+                dtIndexColumns.TableName = NameOfIndexColumnsTable;
                 da.Fill(dtIndexColumns);
 
                 cmd.CommandText = sqlStoredProcs;
