@@ -107,14 +107,12 @@ namespace DataBoy.Oracle
         {
             try
             {
-                string dataProviderFactoryAssemblyQualifiedName = DataProviderFactoryAssemblyQualifiedName;
-                Type t = Type.GetType(dataProviderFactoryAssemblyQualifiedName);
+                Type t = Type.GetType(DataProviderFactoryAssemblyQualifiedName);
                 if (t == null)
                 {
                     return null;
                 }
-                DbProviderFactory factory = GetDataProviderFactoryInstance(t);
-                return factory;
+                return GetDataProviderFactoryInstance(t);
             }
             catch (Exception)
             {

@@ -43,11 +43,8 @@ namespace DataBoy.Oracle
 
         public DatabaseSchema ExtractSchema(ConnectionInfo connInfo)
         {
-            DatabaseSchema dbSchema = null;
             OracleSchemaExtractor schemaExtractor = new OracleSchemaExtractor(connInfo as OracleConnectionInfo);
-
-            dbSchema = schemaExtractor.GetSchema();
-            return dbSchema;
+            return schemaExtractor.GetSchema();
         }
 
         public TreeNode CreateConnectionNode(TreeNode parent, ConnectionInfo connInfo, DatabaseSchema schema)
@@ -57,10 +54,10 @@ namespace DataBoy.Oracle
             nodeInfo.ConnectionInfo = connInfo;
             nodeInfo.Schema = schema;
 
-            TreeNode dbNode = new TreeNode(connInfo.Name, 1, 1);
+            TreeNode dbNode = new TreeNode(connInfo.Name, IconPos.DatabaseIcon, IconPos.DatabaseIcon);
             dbNode.Name = connInfo.Name;
             // oraConnInfo is null when connInfo is another ConnectionInfo type, so this line
-            // throws for non-Oracle connections even though line 56 succeeded.
+            // throws for non-Oracle connections even though the line above succeeded.
             dbNode.ToolTipText = oraConnInfo.Name;
             // The tag carries both connection and schema so later handlers can reach them from the
             // tree node alone.
